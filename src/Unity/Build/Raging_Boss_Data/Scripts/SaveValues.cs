@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public static class SaveValues {
+	public static int Day = 1;
+}
