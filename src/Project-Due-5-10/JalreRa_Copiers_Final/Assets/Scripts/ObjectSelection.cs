@@ -198,6 +198,7 @@ public class ObjectSelection : MonoBehaviour {
 						{
 							if(hit.transform.gameObject.name=="PlayerPC"||hit.transform.gameObject.name=="PlayerKeyboard"||hit.transform.gameObject.name=="PlayerMouse"){
 								playStat.isWorking=true;
+								playStat.screenGuiActive=true;
 							}
 							//drawers always usable
 							if(hit.transform.gameObject.name=="workDeskDrawerBottom"||hit.transform.gameObject.name=="workDeskDrawerTop")
@@ -417,6 +418,7 @@ public class ObjectSelection : MonoBehaviour {
 						drawers[i].gameObject.GetComponent<DrawerController>().isOpen=false;
 					}
 					objectLock=false;
+					playStat.isAtDesk=false;
 				}
 			}//end if exit from desk
 			//*******************************
