@@ -1,0 +1,36 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// a fresh run of the host example, started in a scene and played from its commands
+public abstract class Play
+{
+    protected Play(string scene)
+    {
+        EngineHost.Reset();
+        Program.Start(scene);
+    }
+
+    protected static string Run(params string[] commands)
+    {
+        return string.Concat(commands.Select(Program.Command));
+    }
+
+    protected static T Get<T>(string name) where T : Component
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
+    // active or not
+    protected static GameObject Any(string name)
+    {
+        return EngineHost.Objects.First(g => g.name == name);
+    }
+
+    protected static bool Drawn(string kind, string text)
+    {
+        return EngineHost.Drawn.Any(c => c.kind == kind && c.text == text);
+    }
+}
