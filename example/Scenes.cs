@@ -76,6 +76,9 @@ public static class Scenes
     static void GameStart()
     {
         Material cigMat = new Material();
+        // first, so that its Start makes a scene started on its own day 1 before the others read the day
+        Obj("DayChangeManager", null, 0, 0, 0).AddComponent<DayChangeController>();
+        Obj("GameTimeManager", null, 0, 0, 0).AddComponent<GameTimeManager>().gameTimeDiff = 90;
 
         GameObject player = Obj("Player", null, -0.1f, 0.8f, 7.5f);
         player.AddComponent<CharacterController>();
@@ -129,8 +132,6 @@ public static class Scenes
         pcGui.startIconOpen = pcGui.startIconClose = new Texture2D(120, 40);
         pcGui.taskBar = new Texture2D(1440, 40);
         pc.AddComponent<PO_Generator>();
-        Obj("GameTimeManager", null, 0, 0, 0).AddComponent<GameTimeManager>().gameTimeDiff = 90;
-        Obj("DayChangeManager", null, 0, 0, 0).AddComponent<DayChangeController>();
         Shown("FadeToBlack", null, 0, 0, 0, Color.black).AddComponent<TransitionController>();
         ClockController clock = Obj("Clock", null, 0, 2.5f, 10).AddComponent<ClockController>();
         clock.minHand = Obj("minHand", clock.gameObject, 0, 0, 0);
@@ -187,14 +188,13 @@ public static class Scenes
             Body("benchLegs" + i, bench, 0, -0.2f, 0, true);
         }
         GameObject otherDesk = Body("Desk", null, 7, 0.4f, 8, false);
-        Body("DeskMonitor", otherDesk, 0, 0.5f, 0, true);
+        Body("DeskMonitor", otherDesk, 0, 0.5f, 0, true).AddComponent<DisableKinematics>();
         GameObject employee = Obj("Employee", null, 9, 0, 8);
         employee.AddComponent<RagdollController>();
         GameObject bone = Body("Bip001", employee, 0, 1, 0, true, "Employee");
         bone = Body("Bip001 Spine", bone, 0, 0.3f, 0, true, "Employee");
         Body("Bip001 Head", bone, 0, 0.4f, 0, true, "Employee");
         Obj("Railing", null, -21, 0.5f, 5).AddComponent<BoxCollider>().gameObject.AddComponent<DisableCollider>();
-        Body("WaterCooler", null, 4, 0.5f, 0, true).AddComponent<DisableKinematics>();
     }
 
     // a door that opens on a hinge, with the handle the player clicks on its hallway side
