@@ -113,7 +113,7 @@ public static class Program
     // the player walks up to the object and stands beside it; the contact is reported as Unity would
     static void Goto(GameObject target)
     {
-        Transform player = GameObject.Find("Player").transform;
+        Transform player = Named("Player").transform;
         Vector3 to = new Vector3(target.transform.position.x, player.position.y, target.transform.position.z - 1);
         Vector3 way = to - player.position;
         float length = (float)Math.Sqrt(way.x * way.x + way.z * way.z);

@@ -6,9 +6,6 @@ public class EventTests : Play
 {
     public EventTests() : base("GameStart") { }
 
-    PlayerStatus Status { get { return Get<PlayerStatus>("Player"); } }
-    EventController Events { get { return Get<EventController>("EventManager"); } }
-
     [Fact]
     public void ThreeStrikesCallThePlayerIntoTheBossOffice()
     {

@@ -6,8 +6,6 @@ public class OfficeTests : Play
 {
     public OfficeTests() : base("GameStart") { }
 
-    PlayerStatus Status { get { return Get<PlayerStatus>("Player"); } }
-
     [Fact]
     public void AClosedSmokeAreaShowsANoticeUntilExit()
     {
@@ -100,8 +98,8 @@ public class OfficeTests : Play
         Assert.Equal(2, PlayerPrefs.GetInt("CurrDay"));
         Run("wait 0.1");
         Assert.Equal(2, Get<DayChangeController>("DayChangeManager").currDay);
-        Assert.InRange(Get<EventController>("EventManager").poAmnt, 5, 7);
-        Assert.InRange(Get<EventController>("EventManager").timeTillNextEvent, 57.6f, 124.8f);
+        Assert.InRange(Events.poAmnt, 5, 7);
+        Assert.InRange(Events.timeTillNextEvent, 57.6f, 124.8f);
     }
 
     [Fact]

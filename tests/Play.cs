@@ -18,6 +18,9 @@ public abstract class Play
         return string.Concat(commands.Select(Program.Command));
     }
 
+    protected static PlayerStatus Status { get { return Get<PlayerStatus>("Player"); } }
+    protected static EventController Events { get { return Get<EventController>("EventManager"); } }
+
     protected static T Get<T>(string name) where T : Component
     {
         return GameObject.Find(name).GetComponent<T>();

@@ -7,8 +7,6 @@ public class RageTests : Play
 {
     public RageTests() : base("GameStart") { }
 
-    PlayerStatus Status { get { return Get<PlayerStatus>("Player"); } }
-
     static int CigsLying()
     {
         return EngineHost.Objects.Count(g => g.name.StartsWith("Cig_") && g.activeInHierarchy);
@@ -19,14 +17,14 @@ public class RageTests : Play
     {
         Run("wait 0.1");
         Status.rageAmnt = 20;
-        Get<EventController>("EventManager").alertTimer = 10;
+        Events.alertTimer = 10;
         Run("wait 1");
         Assert.InRange(Status.rageAmnt, 13.9f, 14.1f);
         Assert.Equal(Status.rageAmnt / 100, GameObject.Find("cigBac").transform.localScale.z, 2);
         Assert.Equal(0.95f - Status.rageAmnt * 0.002f, GameObject.Find("cigMeterTip").transform.position.x, 2);
         Assert.True(Get<AudioSource>("HeartBeat").volume > 0.5f);
         Assert.True(Get<Renderer>("Rage Screen").material.color.a >= 0.4f);
-        Assert.True(Get<EventController>("EventManager").cigMat.color.g < 0.5f);
+        Assert.True(Events.cigMat.color.g < 0.5f);
         Assert.NotEqual(0, Status.rageShake);
         Vector3 view = GameObject.Find("Main Camera").transform.localPosition;
         Assert.Equal(Status.rageShake, view.x, 3);

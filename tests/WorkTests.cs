@@ -7,9 +7,6 @@ public class WorkTests : Play
 {
     public WorkTests() : base("GameStart") { }
 
-    PlayerStatus Status { get { return Get<PlayerStatus>("Player"); } }
-    EventController Events { get { return Get<EventController>("EventManager"); } }
-
     // the WORK window, with every item given the same validity and price
     PlayerStatus OpenWork(bool valid, float price)
     {
