@@ -5,12 +5,18 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // a fresh run of the host example, started in a scene and played from its commands
-public abstract class Play
+public abstract class Play : System.IDisposable
 {
     protected Play(string scene)
     {
         EngineHost.Reset();
         Program.Start(scene);
+    }
+
+    // no script threw while the test played
+    public void Dispose()
+    {
+        Assert.Empty(EngineHost.Errors);
     }
 
     protected static string Run(params string[] commands)
