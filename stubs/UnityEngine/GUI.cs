@@ -58,9 +58,14 @@ namespace UnityEngine
             set { currentSkin = value ?? defaultSkin; }
         }
 
+        static Rect OnScreen(Rect rect)
+        {
+            return new Rect(rect.x + origin.x, rect.y + origin.y, rect.width, rect.height);
+        }
+
         static Rect Draw(string kind, string text, Rect rect)
         {
-            Rect onScreen = new Rect(rect.x + origin.x, rect.y + origin.y, rect.width, rect.height);
+            Rect onScreen = OnScreen(rect);
             EngineHost.Drawn.Add(new GUIControl { kind = kind, text = text, rect = onScreen });
             return onScreen;
         }
@@ -90,7 +95,7 @@ namespace UnityEngine
 
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
-            Rect onScreen = new Rect(position.x + origin.x, position.y + origin.y, position.width, position.height);
+            Rect onScreen = OnScreen(position);
             if (Input.GetMouseButton(0) && Under(onScreen))
                 value = leftValue + (Input.mousePosition.x - onScreen.x) / onScreen.width * (rightValue - leftValue);
             Draw("Slider", value.ToString("0.##", CultureInfo.InvariantCulture), position);
