@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -15,10 +16,13 @@ public static class Program
     public static void Main(string[] args)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        string prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "RagingBoss", "PlayerPrefs");
+        EngineHost.LoadPrefs(prefs);
         Start(args.Length > 0 ? args[0] : "TitleScreen");
         string line;
         while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
             Console.Write(Command(line));
+        EngineHost.SavePrefs(prefs);
         if (EngineHost.QuitRequested)
             Console.WriteLine("Application.Quit");
     }

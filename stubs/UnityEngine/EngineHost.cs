@@ -2,6 +2,8 @@
 // that the host registers and keeps what was drawn. It knows nothing of the game.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -48,6 +50,25 @@ namespace UnityEngine
             Errors.Clear();
             QuitRequested = false;
             levelToLoad = null;
+        }
+
+        // PlayerPrefs kept between runs, as Unity keeps them: a line per key, "int CurrDay 1" or "float Sensitivity 5"
+        public static void LoadPrefs(string path)
+        {
+            if (!File.Exists(path))
+                return;
+            foreach (string[] words in File.ReadAllLines(path).Select(l => l.Split(' ')).Where(w => w.Length == 3))
+                if (words[0] == "int")
+                    PlayerPrefs.ints[words[1]] = int.Parse(words[2], CultureInfo.InvariantCulture);
+                else
+                    PlayerPrefs.floats[words[1]] = float.Parse(words[2], CultureInfo.InvariantCulture);
+        }
+
+        public static void SavePrefs(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllLines(path, PlayerPrefs.ints.Select(p => "int " + p.Key + " " + p.Value.ToString(CultureInfo.InvariantCulture))
+                .Concat(PlayerPrefs.floats.Select(p => "float " + p.Key + " " + p.Value.ToString("R", CultureInfo.InvariantCulture))));
         }
 
         public static void Hold(string button, bool down)
