@@ -164,6 +164,7 @@ public static class Scenes
         Door("ConfDoor", "confHallwayDoor", 6, 1, "Interactive");
         Door("BreakRoomDoor", "breakHallwayDoor", 8, -3, "Interactive");
         Door("SmokeAreaDoor", "smokeDoor", -19.5f, 5, "Interactive");
+        Door("StairDoor", "stairHallwayDoor", -6, -2, "Interactive");
         Door("BossDoorL", null, 4, 15, "BossOffice");
         Door("BossDoorR", null, 5.5f, 15, "BossOffice");
         Obj("SmokeArea", null, -24, 0.8f, 5);

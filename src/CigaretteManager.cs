@@ -25,6 +25,10 @@ public class CigaretteManager : MonoBehaviour
         {
             maxCigs = cigShells.Length - 1;
         }
+        if (maxCigs < 0)
+        {
+            maxCigs = 0;
+        }
         for (int i = 0; i < cigShells.Length; i++)
         {
             posAvail[i] = true;

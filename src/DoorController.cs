@@ -22,12 +22,12 @@ public class DoorController : MonoBehaviour
 			{
 				if(isOpen)
 				{
-					transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, endRot, 2f*Time.deltaTime);
+					transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(endRot), 2f*Time.deltaTime);
 				}
 
 				else
 				{
-					transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, startRot, 2f*Time.deltaTime);
+					transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(startRot), 2f*Time.deltaTime);
 				}
 			}
 	}	

@@ -36,6 +36,7 @@ public class OfficeTests : Play
     [Fact]
     public void DoorsAndDrawersOpenAndCloseOnAClick()
     {
+        Get<DoorController>("ConfDoor").dir = -1;
         Run("wait 0.1", "aim workDeskDrawerTop", "wait 0.1");
         Assert.Equal("Open", Get<GUIText>("ActionText").text);
         Run("click", "wait 2");
@@ -48,6 +49,10 @@ public class OfficeTests : Play
         Assert.Equal("Close", Get<GUIText>("ActionText").text);
         Run("aim HallwayDoor", "click");
         Assert.False(Get<DoorController>("HallwayDoor").isOpen);
+        Run("goto ConfDoor", "aim confHallwayDoor", "click", "wait 3");
+        Assert.InRange(GameObject.Find("ConfDoor").transform.localEulerAngles.y, 270, 271);
+        Run("goto StairDoor", "aim stairHallwayDoor", "click");
+        Assert.True(Get<DoorController>("StairDoor").isOpen);
     }
 
     [Fact]
@@ -84,7 +89,7 @@ public class OfficeTests : Play
         float minAngle = minHand.localEulerAngles.z;
         Run("wait 1");
         Assert.Equal(minAngle - 4, minHand.localEulerAngles.z, 2);
-        Assert.Equal(90 + minHand.localEulerAngles.z / 12, GameObject.Find("hourHand").transform.localEulerAngles.z, 2);
+        Assert.Equal(90 - (360 - minHand.localEulerAngles.z) / 12, GameObject.Find("hourHand").transform.localEulerAngles.z, 2);
         time.hour = 4;
         time.tod = "PM";
         time.min = 59;
@@ -159,6 +164,6 @@ public class OfficeTests : Play
         Run("mouse 10 0");
         Assert.Equal(0, player.localEulerAngles.y);
         Run("wait 1", "mouse 0 100");
-        Assert.Equal(-90, GameObject.Find("Main Camera").transform.localEulerAngles.x);
+        Assert.Equal(270, GameObject.Find("Main Camera").transform.localEulerAngles.x);
     }
 }

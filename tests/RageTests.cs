@@ -62,6 +62,10 @@ public class RageTests : Play
         PlayerPrefs.SetInt("CurrDay", 3);
         Run("wait 0.1");
         Assert.Equal(6, CigsLying());
+        PlayerPrefs.SetInt("CurrDay", 10);
+        Application.LoadLevel("GameStart");
+        Run("wait 0.1");
+        Assert.Equal(0, CigsLying());
     }
 
     [Fact]

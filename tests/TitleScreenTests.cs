@@ -94,6 +94,6 @@ public class TitleScreenTests : Play
         Assert.Equal("GameStart", EngineHost.Scene);
         Run("wait 0.1", "mouse 2 1");
         Assert.Equal(31, GameObject.Find("Player").transform.localEulerAngles.y, 2);
-        Assert.Equal(-15.5f, GameObject.Find("Main Camera").transform.localEulerAngles.x, 2);
+        Assert.Equal(344.5f, GameObject.Find("Main Camera").transform.localEulerAngles.x, 2);
     }
 }

@@ -118,7 +118,7 @@ public class WorkTests : Play
     {
         PlayerStatus status = OpenWork(true, 1);
         Assert.Equal("* Approve " + Events.poAmnt, Get<TextMesh>("poAmnt").text);
-        Assert.Equal(Events.poTime + " pm", Get<TextMesh>("poTime").text);
+        Assert.Equal(Events.poTime + (Events.poTime == 11 ? " am" : " pm"), Get<TextMesh>("poTime").text);
         for (int i = 1; i < Events.poAmnt; i++)
             Run("click 620 640", "wait 0.02");
         Assert.Null(GameObject.Find("poComplete"));
@@ -131,6 +131,7 @@ public class WorkTests : Play
     public void MissingThePoDeadlineBringsTheBoss()
     {
         Run("wait 0.1");
+        Events.poTime = 2;
         GameTimeManager time = Get<GameTimeManager>("GameTimeManager");
         time.hour = 12;
         time.tod = "PM";
@@ -142,5 +143,21 @@ public class WorkTests : Play
         Assert.True(Events.bossAlerted && Events.textAlert);
         Assert.Equal("Where are my\nPO Reports?!", Get<TextMesh>("TextMessage").text);
         Assert.Equal("I needed those PO Reports by " + Events.poTime + "!", Events.alertMessage);
+    }
+
+    [Fact]
+    public void SomeDaysTheDeadlineIsInTheMorningOrAtNoon()
+    {
+        Run("wait 0.1");
+        for (int day = 0; day < 40 && Events.poTime < 11; day++)
+        {
+            Application.LoadLevel("GameStart");
+            Run("wait 0.04");
+        }
+        Assert.InRange(Events.poTime, 11, 12);
+        Assert.Equal(Events.poTime == 11 ? "11 am" : "12 pm", Get<TextMesh>("poTime").text);
+        Get<GameTimeManager>("GameTimeManager").hour = Events.poTime;
+        Run("wait 0.04");
+        Assert.NotNull(GameObject.Find("poFailed"));
     }
 }

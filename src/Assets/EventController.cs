@@ -135,11 +135,11 @@ public class EventController : MonoBehaviour
 		poAmnt = UnityEngine.Random.Range (poMin, poMax);
 		poAmnt += PlayerPrefs.GetInt ("CurrDay");
 
-		poTime = UnityEngine.Random.Range (1, 2);
+		poTime = UnityEngine.Random.Range (1, 3);
 		if (poTime == 2) {
 
 			UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
-			poTime = UnityEngine.Random.Range (11, maxEvents);
+			poTime = UnityEngine.Random.Range (11, maxEvents + 1);
 		} else {
 			UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
 			poTime = UnityEngine.Random.Range (1, 3);

@@ -162,7 +162,8 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
-        public Vector3 localPosition, localEulerAngles;
+        public Vector3 localPosition;
+        Vector3 angles;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent
@@ -187,10 +188,29 @@ namespace UnityEngine
             set { localPosition = parent == null ? value : value - parent.position; }
         }
 
+        // read back wrapped into 0..360, as Unity gives them
+        public Vector3 localEulerAngles
+        {
+            get { return new Vector3(Wrap(angles.x), Wrap(angles.y), Wrap(angles.z)); }
+            set { angles = value; }
+        }
+
+        static float Wrap(float angle)
+        {
+            angle %= 360;
+            return angle < 0 ? angle + 360 : angle;
+        }
+
         public Vector3 eulerAngles
         {
             get { return parent == null ? localEulerAngles : parent.eulerAngles + localEulerAngles; }
             set { localEulerAngles = parent == null ? value : value - parent.eulerAngles; }
+        }
+
+        public Quaternion localRotation
+        {
+            get { return new Quaternion(localEulerAngles); }
+            set { localEulerAngles = value.euler; }
         }
 
         public Quaternion rotation

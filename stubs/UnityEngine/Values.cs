@@ -39,6 +39,19 @@ namespace UnityEngine
         internal Quaternion(Vector3 euler) { this.euler = euler; }
 
         public static Quaternion Euler(float x, float y, float z) { return new Quaternion(new Vector3(x, y, z)); }
+        public static Quaternion Euler(Vector3 euler) { return new Quaternion(euler); }
+
+        // exact for a turn about one axis, as the scripts make: each angle goes the short way round
+        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+        {
+            return new Quaternion(new Vector3(Toward(a.euler.x, b.euler.x, t), Toward(a.euler.y, b.euler.y, t), Toward(a.euler.z, b.euler.z, t)));
+        }
+
+        static float Toward(float from, float to, float t)
+        {
+            float delta = ((to - from) % 360 + 360) % 360;
+            return Mathf.Lerp(from, from + (delta > 180 ? delta - 360 : delta), t);
+        }
     }
 
     public struct Color

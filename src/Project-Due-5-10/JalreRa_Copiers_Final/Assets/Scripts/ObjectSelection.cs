@@ -142,6 +142,10 @@ public class ObjectSelection : MonoBehaviour {
 								GameObject doorTemp=GameObject.Find("BreakRoomDoor");
 								door=doorTemp.GetComponent<DoorController>();
 							}
+							else if(hit.transform.gameObject.name=="stairHallwayDoor")
+							{
+								door=hit.transform.parent.gameObject.GetComponent<DoorController>();
+							}
 							else
 							{
 								door=hit.transform.gameObject.GetComponent<DoorController>();
