@@ -16,7 +16,7 @@ public static class Program
     public static void Main(string[] args)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        string prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "RagingBoss", "PlayerPrefs");
+        string prefs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "RagingBoss", "PlayerPrefs");
         EngineHost.LoadPrefs(prefs);
         Start(args.Length > 0 ? args[0] : "TitleScreen");
         string line;
