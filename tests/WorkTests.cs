@@ -83,7 +83,7 @@ public class WorkTests : Play
         Run("click 620 640");
         Assert.Equal(1, status.strikes);
         Assert.Equal(0, status.approvedPOs);
-        Assert.Equal(230, GUI.skin.label.normal.textColor.r);
+        Assert.Equal(230f / 255f, GUI.skin.label.normal.textColor.r);
         PO_Generator po = Get<PO_Generator>("PlayerPCGuiManager");
         for (int i = 0; i < PO_Generator.MAX_ARR_SIZE; i++)
         {
@@ -95,7 +95,7 @@ public class WorkTests : Play
         Assert.Equal(3, status.strikes);
         Run("wait 0.02");
         Assert.True(Events.bossAlerted);
-        Assert.Equal(236, GUI.skin.label.normal.textColor.r);
+        Assert.Equal(236f / 255f, GUI.skin.label.normal.textColor.r);
     }
 
     [Fact]

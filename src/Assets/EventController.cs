@@ -299,7 +299,7 @@ public class EventController : MonoBehaviour
 				if (randNums.Count <= 0)
 					InitList ();
 				UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
-				rand = UnityEngine.Random.Range (0, randNums.Count - 1);
+				rand = UnityEngine.Random.Range (0, randNums.Count);
 				int temp = randNums [rand];
 				randNums.RemoveAt (rand);
 				rand = temp;
@@ -601,7 +601,9 @@ public class EventController : MonoBehaviour
 		eventLoc [11] = "Working";
 		
 		
+		randNums.Clear ();
 		InitList ();
+		workEvents = deskEvents = walkEvents = textEvents = 0;
 		for (int i = 0; i < maxEvents; i++) {
 			if (eventLoc [i] == "Working") {
 				workEvents++;

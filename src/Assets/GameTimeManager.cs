@@ -32,12 +32,12 @@ public class GameTimeManager : MonoBehaviour
 	{
 			if(!GameObject.Find ("PlayerPCGuiManager").GetComponent<PlayerPCGUI>().paused)
 				sec += Time.deltaTime/(gameTimeDiff/3600);
-			if (sec >= 60) {
-				sec = 0;
+			while (sec >= 60) {
+				sec -= 60;
 				min++;
 			}
 			if (min >= 60) {
-				min = 0;
+				min -= 60;
 				print (hoursInDay);
 				hoursInDay --;
 				if (hour == 12) {

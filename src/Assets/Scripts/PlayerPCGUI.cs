@@ -329,21 +329,21 @@ public class PlayerPCGUI : MonoBehaviour
 
         GUI.skin = headerSkin;
         GUI.skin.label.fontSize = fontSize;
-        GUI.skin.label.active.textColor = new Color(230, 230, 230, 255);
-        GUI.skin.label.hover.textColor = new Color(230, 230, 230, 255);
-        GUI.skin.label.normal.textColor = new Color(230, 230, 230, 255);
+        GUI.skin.label.active.textColor = new Color(230f / 255f, 230f / 255f, 230f / 255f, 1f);
+        GUI.skin.label.hover.textColor = new Color(230f / 255f, 230f / 255f, 230f / 255f, 1f);
+        GUI.skin.label.normal.textColor = new Color(230f / 255f, 230f / 255f, 230f / 255f, 1f);
         GUI.Label(new Rect(20f, 20f, 0.6f * Screen.width / 2, 40f), "Purchase Order #" + playStat.currPO);
         if (playStat.totalSpent > playStat.dailyBudget)
         {
-            GUI.skin.label.active.textColor = new Color(236, 0, 0, 255);
-            GUI.skin.label.hover.textColor = new Color(236, 0, 0, 255);
-            GUI.skin.label.normal.textColor = new Color(236, 0, 0, 255);
+            GUI.skin.label.active.textColor = new Color(236f / 255f, 0f, 0f, 1f);
+            GUI.skin.label.hover.textColor = new Color(236f / 255f, 0f, 0f, 1f);
+            GUI.skin.label.normal.textColor = new Color(236f / 255f, 0f, 0f, 1f);
         }
         else
         {
-            GUI.skin.label.active.textColor = new Color(230, 230, 230, 255);
-            GUI.skin.label.hover.textColor = new Color(230, 230, 230, 255);
-            GUI.skin.label.normal.textColor = new Color(230, 230, 230, 255);
+            GUI.skin.label.active.textColor = new Color(230f / 255f, 230f / 255f, 230f / 255f, 1f);
+            GUI.skin.label.hover.textColor = new Color(230f / 255f, 230f / 255f, 230f / 255f, 1f);
+            GUI.skin.label.normal.textColor = new Color(230f / 255f, 230f / 255f, 230f / 255f, 1f);
         }
         GUI.Label(new Rect(20f + 0.6f * Screen.width / 2, 20f, 0.6f * Screen.width, 40f), "Daily Budget: $" + playStat.dailyBudget);
         GUI.skin = workSkin;

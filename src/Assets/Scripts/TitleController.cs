@@ -266,7 +266,7 @@ public class TitleController : MonoBehaviour
 				tutorial = true;
 				
 				GameObject.Find("MainScreen").SetActive(false);
-				transform.position = new Vector3(transform.position.x, transform.position.z, 10);
+				transform.position = new Vector3(transform.position.x, transform.position.y, 10);
 
 				if(PlayerPrefs.GetInt("SeenTutorial") == 1)
 				{

@@ -11,6 +11,7 @@ public class RageController : MonoBehaviour {
 	public float rageTime = 30;
 	private bool peak = false;
 	private bool shakePeak = false;
+	private bool shakePeak2 = false;
 	
 
 	private GameObject player;
@@ -122,20 +123,20 @@ public class RageController : MonoBehaviour {
 			}
 		}
 
-		if(playStat.rageShake2 < shakeMax && !shakePeak)
+		if(playStat.rageShake2 < shakeMax && !shakePeak2)
 		{
 			playStat.rageShake2 += .00005f * shakeMult;
 			if(playStat.rageShake2 >= shakeMax)
 			{
-				shakePeak = true;
+				shakePeak2 = true;
 			}
 		}
-		else if(playStat.rageShake2 > shakeMin && shakePeak)
+		else if(playStat.rageShake2 > shakeMin && shakePeak2)
 		{
 			playStat.rageShake2 -= .00005f * shakeMult;
 			if(playStat.rageShake2 <= shakeMin)
 			{
-				shakePeak = false;
+				shakePeak2 = false;
 			}
 		}
 		}
