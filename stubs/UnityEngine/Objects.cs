@@ -191,14 +191,8 @@ namespace UnityEngine
         // read back wrapped into 0..360, as Unity gives them
         public Vector3 localEulerAngles
         {
-            get { return new Vector3(Wrap(angles.x), Wrap(angles.y), Wrap(angles.z)); }
+            get { return new Vector3(Mathf.Wrap(angles.x), Mathf.Wrap(angles.y), Mathf.Wrap(angles.z)); }
             set { angles = value; }
-        }
-
-        static float Wrap(float angle)
-        {
-            angle %= 360;
-            return angle < 0 ? angle + 360 : angle;
         }
 
         public Vector3 eulerAngles

@@ -49,7 +49,7 @@ namespace UnityEngine
 
         static float Toward(float from, float to, float t)
         {
-            float delta = ((to - from) % 360 + 360) % 360;
+            float delta = Mathf.Wrap(to - from);
             return Mathf.Lerp(from, from + (delta > 180 ? delta - 360 : delta), t);
         }
     }
@@ -91,6 +91,13 @@ namespace UnityEngine
         public static float Abs(float f) { return System.Math.Abs(f); }
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
+
+        // an angle brought into 0..360
+        internal static float Wrap(float angle)
+        {
+            angle %= 360;
+            return angle < 0 ? angle + 360 : angle;
+        }
     }
 
     public static class Random
