@@ -81,7 +81,7 @@ public class EventController : MonoBehaviour
 		
 		cigMat.color = new Color (200f / 255f, 200f / 255f, 200f / 255f, 1f);
 		colorFade = 200f / 255f;
-		//bosss
+		//boss
 		bossAlerted = false;
 		meetReq = false;
 		meetActive = false;
@@ -139,7 +139,7 @@ public class EventController : MonoBehaviour
 		if (poTime == 2) {
 
 			UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
-			poTime = UnityEngine.Random.Range (11, maxEvents + 1);
+			poTime = UnityEngine.Random.Range (11, 13);
 		} else {
 			UnityEngine.Random.seed = (int)System.DateTime.Now.Ticks;
 			poTime = UnityEngine.Random.Range (1, 3);
@@ -147,7 +147,7 @@ public class EventController : MonoBehaviour
 		GameObject.Find ("poAmnt").GetComponent<TextMesh> ().text = "* Approve " + poAmnt;
 		if (poTime >= 9 && poTime <= 11) {
 			GameObject.Find ("poTime").GetComponent<TextMesh> ().text = poTime + " am";			
-		} else if (poTime >= 1 && poTime <= 5 || poTime == maxEvents) {
+		} else if (poTime >= 1 && poTime <= 5 || poTime == 12) {
 			GameObject.Find ("poTime").GetComponent<TextMesh> ().text = poTime + " pm";						
 		}
 		poComplete = GameObject.Find ("poComplete");
