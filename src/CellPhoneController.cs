@@ -35,11 +35,9 @@ public class CellPhoneController : MonoBehaviour
 	void Update () 
 	{
         //Get the appropriate values for the text fields
-        TextMesh guiText = (TextMesh)textSender.GetComponent(typeof(TextMesh));
-        guiText.text = eventCtrl.getPersonAlerted();
+        textSender.GetComponent<TextMesh>().text = eventCtrl.getPersonAlerted();
 
-        TextMesh guiText2 = (TextMesh)textMessage.GetComponent(typeof(TextMesh));
-        guiText2.text = eventCtrl.getTextMessage();
+        textMessage.GetComponent<TextMesh>().text = eventCtrl.getTextMessage();
 
 		if(!playStat.screenGuiActive && !playStat.isWorking)
 		{

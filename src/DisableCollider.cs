@@ -13,12 +13,12 @@ public class DisableCollider : MonoBehaviour
 	{
 		if(GameObject.Find("Player").GetComponent<PlayerStatus>().isRaging)
 		{
-			((BoxCollider)transform.GetComponent<BoxCollider>()).enabled = false;
+			transform.GetComponent<BoxCollider>().enabled = false;
 		}
 
 		else
 		{
-			((BoxCollider)transform.GetComponent<BoxCollider>()).enabled = true;
+			transform.GetComponent<BoxCollider>().enabled = true;
 		}
 	}
 }

@@ -124,23 +124,19 @@ public class ObjectSelection : MonoBehaviour {
 							DoorController door;
 							if(hit.transform.gameObject.name=="HallwayDoor"||hit.transform.gameObject.name=="bossHallwayDoor")
 							{
-								GameObject doorTemp=GameObject.Find("HallwayDoor");
-								door=doorTemp.GetComponent<DoorController>();
+								door=GameObject.Find("HallwayDoor").GetComponent<DoorController>();
 							}
 							else if(hit.transform.gameObject.name=="ConfDoor"||hit.transform.gameObject.name=="confHallwayDoor")
 							{
-								GameObject doorTemp=GameObject.Find("ConfDoor");
-								door=doorTemp.GetComponent<DoorController>();
+								door=GameObject.Find("ConfDoor").GetComponent<DoorController>();
 							}
 							else if(hit.transform.gameObject.name=="SmokeAreaDoor"||hit.transform.gameObject.name=="smokeDoor")
 							{
-								GameObject doorTemp=GameObject.Find("SmokeAreaDoor");
-								door=doorTemp.GetComponent<DoorController>();
+								door=GameObject.Find("SmokeAreaDoor").GetComponent<DoorController>();
 							}
 							else if(hit.transform.gameObject.name=="BreakRoomDoor"||hit.transform.gameObject.name=="breakHallwayDoor")
 							{
-								GameObject doorTemp=GameObject.Find("BreakRoomDoor");
-								door=doorTemp.GetComponent<DoorController>();
+								door=GameObject.Find("BreakRoomDoor").GetComponent<DoorController>();
 							}
 							else if(hit.transform.gameObject.name=="stairHallwayDoor")
 							{
